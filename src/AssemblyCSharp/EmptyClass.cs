@@ -1,0 +1,9 @@
+/*
+ * Declares an empty class with no members in the AssemblyCSharp namespace.
+ */
+namespace AssemblyCSharp
+{
+    public class EmptyClass
+    {
+    }
+}

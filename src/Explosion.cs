@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Explosion : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+
+    private void Morrer()
+    {
+        Destroy(gameObject);
+    }
+}

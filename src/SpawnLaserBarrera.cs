@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class SpawnLaserBarrera : MonoBehaviour
+{
+    [SerializeField]
+    private Transform pivotLaserL;
+    [SerializeField]
+    private GameObject laserL;
+    [SerializeField]
+    private float laserL_X;
+    [SerializeField]
+    private float laserL_Y;
+
+    [SerializeField]
+    private Transform pivotLaserR;
+    [SerializeField]
+    private GameObject laserR;
+    [SerializeField]
+    private float laserR_X;
+    [SerializeField]
+    private float laserR_Y;
+    void Start()
+    {
+        Vector2 getPos = transform.position;
+        getPos.x = 0;
+        getPos.y = 7.32f;
+
+        transform.position = getPos;
+
+        pivotLaserL.position = new Vector2(laserL_X, laserL_Y);
+        Instantiate(laserL, pivotLaserL.position, pivotLaserL.rotation);
+        pivotLaserR.position = new Vector2(laserR_X, laserR_Y);
+        Instantiate(laserR, pivotLaserR.position, pivotLaserR.rotation);
+
+
+    }
+
+    void Update()
+    {
+
+    }
+}
