@@ -60,6 +60,15 @@ public class Player : MonoBehaviour
         }
 
         PlayerMovements();
+
+        //Atrai os cristais próximos
+        foreach (GameObject cristal in GameObject.FindGameObjectsWithTag("Cristal"))
+        {
+            if (Vector2.Distance(pivotFeedback.position, cristal.transform.position) <= distanciaParaColetarCristal)
+            {
+                cristal.transform.position = Vector2.MoveTowards(cristal.transform.position, transform.position, forcaAtracaoCristals * Time.deltaTime);
+            }
+        }
     }
 
     //Movimentos do player
@@ -170,6 +179,11 @@ public class Player : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Barrera"))
         {
+        }
+        if (collision.gameObject.CompareTag("Cristal"))
+        {
+            GameController.instance.UpdateCristals(1);
+            Destroy(collision.gameObject);
         }
     }
 
