@@ -1,7 +1,9 @@
+using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class AttackTests : SceneTest
+public class AttackTests : ShipScene
 {
     [Fact]
     public void SpaceFiresTheShotAtTheCountdownRateAndTheShotDamagesAMeteor()
@@ -23,5 +25,124 @@ public class AttackTests : SceneTest
         Assert.True(meteor == null);
         Assert.Equal(2, Count("Shoot", "Shot(Clone)"));
         Assert.Equal("10", play.Game.scoreText.text);
+    }
+
+    [Fact]
+    public void AfterABoxGunPickupTheTouchAttackFiresTheNewGun()
+    {
+        GameObject prefab = ShipPrefab();
+        Arm(prefab);
+        Play play = BuildPlay(ship: prefab);
+        Frames(1);
+        play.Controller.SetIsAttack(1);
+        Frames(1);
+        Assert.Equal(1, Count("Shoot", "A1(Clone)"));
+        Box<BoxGun>(play.Ship.transform.position);
+        Frames(13); // timeShoot 0.25 s
+        int gun = play.Ship.GetComponent<AttackPlayer>().tiroAtual;
+        Assert.InRange(gun, 2, 29);
+        Assert.Equal(1, Count("Shoot", "A" + gun + "(Clone)"));
+        Assert.Equal(1, Count("Shoot", "A1(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(false, 2, 1)]
+    [InlineData(false, 0, 0)]
+    [InlineData(true, 2, 1)]
+    public void TheSavedSpecialFiresOncePerPressSpendingOneAmmo(bool touch, int ammo, int fired)
+    {
+        PlayerPrefs.SetInt("SpecialAtual", 1);
+        GameObject prefab = ShipPrefab();
+        EngineHost.Set(prefab.GetComponent<Player>(), "ammo", ammo);
+        EngineHost.Set(prefab.GetComponent<AttackPlayer>(), "especials", new[] { Asset("Special0", "Shoot"), Asset("Special1", "Shoot") });
+        Play play = BuildPlay(ship: prefab);
+        Frames(1);
+        if (touch) play.Controller.SetIsEspecial(1); else EngineHost.Press(KeyCode.LeftShift);
+        Frames(5);
+        Assert.Equal(fired, Count("Shoot", "Special1(Clone)"));
+        Assert.Equal(0, Count("Shoot", "Special0(Clone)"));
+        Assert.Equal(ammo - fired, play.Ship.GetComponent<Player>().ammo);
+    }
+
+    [Theory]
+    [InlineData("Enemy01")]
+    [InlineData("EnemyPat")]
+    public void Shoot01DamagesEnemy01AndEnemyPatWhichAwardTheirScore(string tag)
+    {
+        Play play = BuildPlay();
+        GameObject enemy = tag == "Enemy01" ? Enemy<Enemy01>(tag, 0, 2, health: 2) : Enemy<EnemyPat>(tag, 0, 2, health: 2);
+        Shot(0, 2);
+        Frames(1);
+        Assert.True(enemy != null);
+        Shot(0, 2);
+        Frames(1);
+        Assert.True(enemy == null);
+        Assert.Equal("10", play.Game.scoreText.text);
+    }
+
+    [Fact]
+    public void Shoot01FliesUpAndExpiresIntoAFeedbackThatExpiresToo()
+    {
+        GameObject shot = Shot(0, 0, speed: 100);
+        Shoot01 shoot = shot.GetComponent<Shoot01>();
+        shoot.curTempoDeVida = 10; // 5 / 10: half a second
+        shoot.feedbackShoot = Add<FeedBackShoot>(Prefab("Spark"), "lifeTime", 0.2f).transform;
+        Frames(20);
+        Assert.True(shot.transform.position.y > 0.5f);
+        Frames(6);
+        Assert.True(shot == null);
+        Assert.Equal(1, Count("Untagged", "Spark(Clone)"));
+        Frames(15);
+        Assert.Equal(0, Count("Untagged", "Spark(Clone)"));
+    }
+
+    static GameObject Splitter<T>(float x, float y, int speed, params object[] fields) where T : Component, new()
+    {
+        GameObject go = Body(Obj(typeof(T).Name, "Shoot", x: x, y: y));
+        Add<T>(go, "shootDamage", 1, "tempoDeVida", 5f, "curTempoDeVida", 1f, "speed", speed, "feedbackShoot", Asset("Spark"), "pivotFeedbackShoot", go.transform,
+            "shoot11Double", Asset("Half", "Shoot"), "pivotSpawn01", Obj("p1", parent: go.transform).transform, "pivotSpawn02", Obj("p2", parent: go.transform).transform);
+        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(go.GetComponent<T>(), (string)fields[i], fields[i + 1]);
+        return go;
+    }
+
+    static double[] HalfAngles() => GameObject.FindGameObjectsWithTag("Shoot").Where(go => go.name == "Half(Clone)")
+        .Select(go => Math.Round(go.transform.eulerAngles.z)).OrderBy(z => z).ToArray();
+
+    [Fact]
+    public void Shoot11HittingTwoMeteorsAtOnceSplitsOnlyOnceSidewaysAndDamagesBoth()
+    {
+        Play play = BuildPlay();
+        Enemy<Meteoro>("Enemy", 0.4f, 2);
+        Enemy<Meteoro>("Enemy", -0.4f, 2);
+        GameObject shot = Splitter<Shoot11>(0, 2, 0);
+        Frames(1);
+        Assert.True(shot == null);
+        Assert.Equal(new[] { 90.0, 270.0 }, HalfAngles());
+        Assert.Equal("20", play.Game.scoreText.text);
+    }
+
+    [Fact]
+    public void Shoot11_1PassesThroughWhatItTouchesWhileImmuneAndSplitsOnTheNextHit()
+    {
+        Play play = BuildPlay();
+        GameObject near = Enemy<Meteoro>("Enemy", 0, 0.5f);
+        GameObject far = Enemy<Meteoro>("Enemy", 0, 3);
+        // speed 250 gives 5 units a second: the near meteor is left at 0.3 s, when the immunity ends; the far one is met at 0.4 s.
+        Splitter<Shoot11_1>(0, 0, 250, "imuneTime", 0.3f, "speedImuneTime", 1f);
+        Frames(30);
+        Assert.True(near != null && far == null);
+        Assert.Equal(new[] { 90.0, 270.0 }, HalfAngles());
+    }
+
+    [Fact]
+    public void ShootPlusFansItsShotsFromTheInitialAngleAndIsGone()
+    {
+        GameObject plus = Obj("ShootPlus");
+        Add<ShootPlus>(plus, "lifeTime", 5f, "shoot", Asset("Ray", "Shoot"), "pivot", Obj("pivot", parent: plus.transform).transform,
+            "valorShoots", 3, "initialAngle", 80f, "adicionalAngle", 10f);
+        Frames(3);
+        Assert.True(plus == null);
+        double[] angles = GameObject.FindGameObjectsWithTag("Shoot").Select(go => Math.Round(go.transform.eulerAngles.z)).ToArray();
+        Assert.Equal(new[] { 80.0, 90.0, 100.0 }, angles);
     }
 }
