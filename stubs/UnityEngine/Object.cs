@@ -124,8 +124,16 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
 
+        Vector3 angles;
+
         public Vector3 localPosition;
-        public Vector3 eulerAngles;
+
+        /// <summary>Read back in 0..360, as Unity does.</summary>
+        public Vector3 eulerAngles
+        {
+            get => new Vector3(angles.x, angles.y, (angles.z % 360 + 360) % 360);
+            set => angles = value;
+        }
 
         public Transform parent { get => parentTransform; set => SetParent(value); }
         public Transform root => parentTransform == null ? this : parentTransform.root;

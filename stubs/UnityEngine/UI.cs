@@ -10,7 +10,11 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
-        public float fillAmount = 1f;
+        float fill = 1f;
+
+        /// <summary>Kept between 0 and 1, as Unity does.</summary>
+        public float fillAmount { get => fill; set => fill = Mathf.Clamp01(value); }
+
         public Color color = new Color(1, 1, 1);
     }
 
