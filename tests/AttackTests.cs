@@ -98,7 +98,7 @@ public class AttackTests : ShipScene
 
     static GameObject Splitter<T>(float x, float y, int speed, params object[] fields) where T : Component, new()
     {
-        GameObject go = Body(Obj(typeof(T).Name, "Shoot", x: x, y: y));
+        GameObject go = Body(typeof(T).Name, "Shoot", x: x, y: y);
         Add<T>(go, "shootDamage", 1, "tempoDeVida", 5f, "curTempoDeVida", 1f, "speed", speed, "feedbackShoot", Asset("Spark"), "pivotFeedbackShoot", go.transform,
             "shoot11Double", Asset("Half", "Shoot"), "pivotSpawn01", Obj("p1", parent: go.transform).transform, "pivotSpawn02", Obj("p2", parent: go.transform).transform);
         for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(go.GetComponent<T>(), (string)fields[i], fields[i + 1]);

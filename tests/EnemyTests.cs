@@ -5,20 +5,12 @@ using Xunit;
 
 public class EnemyTests : SceneTest
 {
-    static GameObject Body(string name, string tag = "Enemy", float x = 0, float y = 0)
-    {
-        GameObject go = Obj(name, tag, x: x, y: y);
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<CircleCollider2D>();
-        return go;
-    }
-
     static Transform Child(GameObject go, float x = 0)
         => Obj("pivot", parent: go.transform, x: go.transform.position.x + x, y: go.transform.position.y).transform;
 
     static Enemy01 Enemy(float y, params object[] fields)
     {
-        GameObject go = Body("Enemy", y: y);
+        GameObject go = Body("Enemy", "Enemy", y: y);
         var enemy = Add<Enemy01>(go, "health", 2, "score", 10, "enemyDamage", 2, "lifeTime", 100f, "speedLifeTime", 1f,
             "explosion", Prefab("Explosion").transform, "pivotExplosion", Child(go), "cristal", Prefab("Cristal", "Cristal").transform);
         for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(enemy, (string)fields[i], fields[i + 1]);
@@ -98,7 +90,7 @@ public class EnemyTests : SceneTest
     [Fact]
     public void PatrolBossIgnoresABarrierDuringItsIntroAndTurnsAtOneAfter()
     {
-        GameObject boss = Body("Boss");
+        GameObject boss = Body("Boss", "Enemy");
         Rigidbody2D rig = boss.GetComponent<Rigidbody2D>();
         Add<EnemyPat>(boss, "rigEnemy", rig, "speedRig", 4f, "timeIntro", 0.05f, "lifeTime", 100f);
         Obj("Barrera", "Barrera").AddComponent<CircleCollider2D>();
@@ -119,7 +111,7 @@ public class EnemyTests : SceneTest
         Transform cristal = Prefab("Cristal", "Cristal").transform;
         Meteoro[] meteors = Enumerable.Range(0, 10).Select(i =>
         {
-            GameObject go = Body("Meteor", x: i * 2);
+            GameObject go = Body("Meteor", "Enemy", x: i * 2);
             go.AddComponent<SpriteRenderer>();
             return Add<Meteoro>(go, "isTrocaSprite", true, "sprite", sprites, "health", 1, "explosion", Prefab("Explosion").transform,
                 "pivotExplosion", Child(go), "rotationMeteor", go.transform, "speedRotationMeteoro", 100f, "lifeTime", 100f, "cristal", cristal);
@@ -148,7 +140,7 @@ public class EnemyTests : SceneTest
     [Fact]
     public void EnemyDriftsSidewaysAndAfterItsIntroBobsDownAndUp()
     {
-        GameObject enemy = Body("Enemy");
+        GameObject enemy = Body("Enemy", "Enemy");
         Rigidbody2D rig = enemy.GetComponent<Rigidbody2D>();
         Add<EnemySpeedHori>(enemy, "speedH", -50f);
         Add<EnemyUpDown>(enemy, "introUpDown", 0.05f, "timeUpDown", 0.05f, "speedUpDown", 1f, "speedRig", 50f);
@@ -189,7 +181,7 @@ public class EnemyTests : SceneTest
     [Theory, InlineData(false), InlineData(true)]
     public void BossShowsItsParticleAtLowHealth(bool pat)
     {
-        GameObject boss = Body("Boss");
+        GameObject boss = Body("Boss", "Enemy");
         if (pat) Add<EnemyPat>(boss, "health", 5, "lifeTime", 100f, "timeIntro", 100f);
         else Add<Enemy01>(boss, "health", 5, "lifeTime", 100f);
         GameObject particle = Obj("Particle");

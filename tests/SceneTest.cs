@@ -39,13 +39,20 @@ public abstract class SceneTest : IDisposable
         return component;
     }
 
+    /// <summary>An object with a body and a collider.</summary>
+    protected static GameObject Body(string name, string tag = "Untagged", float x = 0, float y = 0)
+    {
+        GameObject go = Obj(name, tag, x: x, y: y);
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<CircleCollider2D>();
+        return go;
+    }
+
     /// <summary>An asset with a pivot child, a body and a collider, marked as a prefab.</summary>
     protected static GameObject Prefab(string name, string tag, out Transform pivot)
     {
-        GameObject go = Obj(name, tag);
+        GameObject go = Body(name, tag);
         pivot = Obj("pivot", parent: go.transform).transform;
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<CircleCollider2D>();
         return EngineHost.Prefab(go);
     }
 

@@ -10,17 +10,10 @@ public abstract class ShipScene : SceneTest
 {
     protected static Transform Asset(string name, string tag = "Untagged") => EngineHost.Prefab(Obj(name, tag)).transform;
 
-    protected static GameObject Body(GameObject go)
-    {
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<CircleCollider2D>();
-        return go;
-    }
-
     /// <summary>A still Meteoro (tag Enemy), Enemy01 or EnemyPat worth 10 points that drops a "Cristal".</summary>
     protected static GameObject Enemy<T>(string tag, float x, float y, int health = 1) where T : Component, new()
     {
-        GameObject go = Body(Obj(typeof(T).Name, tag, x: x, y: y));
+        GameObject go = Body(typeof(T).Name, tag, x: x, y: y);
         T enemy = Add<T>(go, "health", health, "score", 10, "explosion", Asset("Boom"), "pivotExplosion", Obj("pivot", parent: go.transform, x: x, y: y).transform,
             "lifeTime", 100f, "speedLifeTime", 1f, "cristal", Prefab("Cristal", "Cristal").transform);
         if (enemy is Meteoro) EngineHost.Set(enemy, "rotationMeteor", go.transform);
@@ -31,7 +24,7 @@ public abstract class ShipScene : SceneTest
     /// <summary>A still Shoot01 of damage 1 that lives 5 s.</summary>
     protected static GameObject Shot(float x, float y, int speed = 0)
     {
-        GameObject go = Body(Obj("Shot", "Shoot", x: x, y: y));
+        GameObject go = Body("Shot", "Shoot", x: x, y: y);
         Add<Shoot01>(go, "shootDamage", 1, "tempoDeVida", 5f, "curTempoDeVida", 1f, "speed", speed, "feedbackShoot", Asset("Spark"), "pivotFeedbackShoot", go.transform);
         return go;
     }
@@ -39,7 +32,7 @@ public abstract class ShipScene : SceneTest
     /// <summary>A box lying at the given place (on the ship, it is picked up in the next frame).</summary>
     protected static T Box<T>(Vector3 at) where T : Component, new()
     {
-        GameObject box = Body(Obj(typeof(T).Name, x: at.x, y: at.y));
+        GameObject box = Body(typeof(T).Name, x: at.x, y: at.y);
         return Add<T>(box, "explosion", Asset("Boom"), "pivotExplosion", box.transform, "colected", Asset("Got"), "lifeTime", 100f, "speedLifeTime", 1f);
     }
 

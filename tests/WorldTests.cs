@@ -4,14 +4,6 @@ using Xunit;
 
 public class WorldTests : SceneTest
 {
-    static GameObject Body(string name, string tag = "Untagged", float x = 0, float y = 0)
-    {
-        GameObject go = Obj(name, tag, x: x, y: y);
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<CircleCollider2D>();
-        return go;
-    }
-
     static Transform Child(GameObject go, float x = 0, float y = 0) => Obj("pivot", parent: go.transform, x: x, y: y).transform;
 
     [Theory]
