@@ -10,13 +10,9 @@ public class AttackTests : ShipScene
     {
         GameObject shot = Prefab("Shot", "Shoot", out Transform shotPivot);
         Add<Shoot01>(shot, "shootDamage", 1, "tempoDeVida", 5f, "curTempoDeVida", 1f, "speed", 500,
-            "feedbackShoot", Prefab("ShotFeedback").transform, "pivotFeedbackShoot", shotPivot);
+            "feedbackShoot", Asset("ShotFeedback"), "pivotFeedbackShoot", shotPivot);
         Play play = BuildPlay(ship: ShipPrefab(shot.transform));
-        GameObject meteor = Obj("Meteor", "Enemy", x: 0, y: 2);
-        meteor.AddComponent<Rigidbody2D>();
-        meteor.AddComponent<CircleCollider2D>();
-        Add<Meteoro>(meteor, "health", 2, "score", 10, "explosion", Prefab("Explosion").transform,
-            "pivotExplosion", Obj("pivot", parent: meteor.transform).transform, "rotationMeteor", meteor.transform, "lifeTime", 100f, "speedLifeTime", 1f);
+        GameObject meteor = Enemy<Meteoro>("Enemy", 0, 2, health: 2);
 
         EngineHost.Press(KeyCode.Space);
         Frames(50);
@@ -56,12 +52,15 @@ public class AttackTests : ShipScene
         EngineHost.Set(prefab.GetComponent<Player>(), "ammo", ammo);
         EngineHost.Set(prefab.GetComponent<AttackPlayer>(), "especials", new[] { Asset("Special0", "Shoot"), Asset("Special1", "Shoot") });
         Play play = BuildPlay(ship: prefab);
+        GameObject[] slots = Enumerable.Range(0, 3).Select(i => Obj("Slot" + i)).ToArray();
+        Add<UpdateAmmoUI>(Obj("AmmoUI"), "isAmmoSlot", true, "ammoSlot", slots);
         Frames(1);
         if (touch) play.Controller.SetIsEspecial(1); else EngineHost.Press(KeyCode.LeftShift);
         Frames(5);
         Assert.Equal(fired, Count("Shoot", "Special1(Clone)"));
         Assert.Equal(0, Count("Shoot", "Special0(Clone)"));
         Assert.Equal(ammo - fired, play.Ship.GetComponent<Player>().ammo);
+        Assert.Equal(new[] { ammo - fired }, Enumerable.Range(0, 3).Where(i => slots[i].activeSelf));
     }
 
     [Theory]
@@ -144,5 +143,60 @@ public class AttackTests : ShipScene
         Assert.True(plus == null);
         double[] angles = GameObject.FindGameObjectsWithTag("Shoot").Select(go => Math.Round(go.transform.eulerAngles.z)).ToArray();
         Assert.Equal(new[] { 80.0, 90.0, 100.0 }, angles);
+    }
+
+    static Transform PivotAt(GameObject go, float x) => Obj("pivot", parent: go.transform, x: x).transform;
+
+    [Fact]
+    public void Shoot06SpawnsAShotAtEachPivotAndSpawner12SpawnsPairsOnItsTimer()
+    {
+        GameObject six = Obj("Shoot06");
+        Add<Shoot06>(six, "lifeTime", 0.5f, "shoot01", Asset("S1", "Shoot"), "shoot02", Asset("S2", "Shoot"), "shoot03", Asset("S3", "Shoot"),
+            "pivot01", PivotAt(six, -1), "pivot02", PivotAt(six, 0), "pivot03", PivotAt(six, 1));
+        GameObject spawner = Obj("Spawner12");
+        Add<Spawner12>(spawner, "shoot", Asset("S12", "Shoot"), "pivotSpawn01", PivotAt(spawner, -1), "pivotSpawn02", PivotAt(spawner, 1), "timeSpawn", 0.5f);
+        Frames(5, 0.25f);
+        // Shoot06 goes 0.5 s after its Start; Spawner12 fires at once, then every 0.5 s: frames 1, 3 and 5.
+        Assert.True(six == null);
+        Assert.Equal(new[] { -1f, 0f, 1f }, new[] { "S1(Clone)", "S2(Clone)", "S3(Clone)" }.Select(n => GameObject.Find(n).transform.position.x));
+        Assert.Equal(6, Count("Shoot", "S12(Clone)"));
+    }
+
+    [Fact]
+    public void ShootAlienBurstsIntoThreeShotsOnAnEnemyOnly()
+    {
+        BuildPlay();
+        Enemy<Meteoro>("Enemy", 0, 2);
+        GameObject alien = Body("ShootAlien", "Shoot", y: 2);
+        Add<ShootAlien>(alien, "shootSpawn", EngineHost.Prefab(Obj("Burst", "Shoot")), "pivotShoot", alien.transform);
+        Body("Planet", y: 2);
+        Frames(1);
+        Assert.Equal(3, Count("Shoot", "Burst(Clone)"));
+    }
+
+    [Fact]
+    public void ShootBoxLifeFliesUpAndExpiresIntoItsTwoFeedbacks()
+    {
+        GameObject shot = Body("ShootBoxLife", "Shoot");
+        Add<ShootBoxLife>(shot, "tempoDeVida", 1f, "curTempoDeVida", 1f, "speed", 10, "feedbackShoot", Asset("Spark"),
+            "feedback02Shoot", Asset("Spark2"), "pivotFeedbackShoot", shot.transform);
+        Frames(3, 0.25f);
+        Assert.True(shot.transform.position.y > 0);
+        Frames(1, 0.25f);
+        Assert.True(shot == null);
+        Assert.Equal(2, Count("Untagged", "Spark(Clone)") + Count("Untagged", "Spark2(Clone)"));
+    }
+
+    [Fact]
+    public void BumerangueGoesUpThenTurnsAsideAndIsPulledBack()
+    {
+        GameObject shot = Body("Bumerangue", "Shoot");
+        Rigidbody2D body = shot.GetComponent<Rigidbody2D>();
+        Add<Bumerangue>(shot, "rig", body, "speedEmbalo", 100f, "timeIda", 0.2f, "speedIda", 50, "speedVolta", 50);
+        Frames(10);
+        Assert.True(shot.transform.position.y > 0 && body.velocity.x == 0);
+        float upward = body.velocity.y;
+        Frames(10);
+        Assert.True(body.velocity.x < 0 && body.velocity.y < upward);
     }
 }
