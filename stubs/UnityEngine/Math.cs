@@ -41,8 +41,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public Vector3(float x, float y) : this(x, y, 0) { }
 
-        public static Vector3 zero => new Vector3(0, 0, 0);
-
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
@@ -64,8 +62,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-
-        public static Quaternion identity => new Quaternion { w = 1 };
 
         public static Quaternion Euler(float x, float y, float z)
         {
