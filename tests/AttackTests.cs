@@ -100,7 +100,7 @@ public class AttackTests : ShipScene
         GameObject go = Body(typeof(T).Name, "Shoot", x: x, y: y);
         Add<T>(go, "shootDamage", 1, "tempoDeVida", 5f, "curTempoDeVida", 1f, "speed", speed, "feedbackShoot", Asset("Spark"), "pivotFeedbackShoot", go.transform,
             "shoot11Double", Asset("Half", "Shoot"), "pivotSpawn01", Obj("p1", parent: go.transform).transform, "pivotSpawn02", Obj("p2", parent: go.transform).transform);
-        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(go.GetComponent<T>(), (string)fields[i], fields[i + 1]);
+        Set(go.GetComponent<T>(), fields);
         return go;
     }
 

@@ -13,7 +13,7 @@ public class EnemyTests : SceneTest
         GameObject go = Body("Enemy", "Enemy", y: y);
         var enemy = Add<Enemy01>(go, "health", 2, "score", 10, "enemyDamage", 2, "lifeTime", 100f, "speedLifeTime", 1f,
             "explosion", Prefab("Explosion").transform, "pivotExplosion", Child(go), "cristal", Prefab("Cristal", "Cristal").transform);
-        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(enemy, (string)fields[i], fields[i + 1]);
+        Set(enemy, fields);
         return enemy;
     }
 

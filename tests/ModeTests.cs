@@ -7,11 +7,6 @@ using Xunit;
 
 public class ModeTests : SceneTest
 {
-    static void Set(object target, params object[] fields)
-    {
-        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(target, (string)fields[i], fields[i + 1]);
-    }
-
     static string Clones() => string.Join(" ", GameObject.FindGameObjectsWithTag("Untagged")
         .Select(go => go.name).Where(n => n.EndsWith("(Clone)")).Select(n => n.Replace("(Clone)", "")));
 

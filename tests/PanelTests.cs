@@ -11,7 +11,7 @@ public class PanelTests : SceneTest
 
     GerenciaCena Cena(int level = 1)
     {
-        click = Obj("Click").AddComponent<AudioSource>();
+        click = Sound("Click");
         return Add<GerenciaCena>(Obj("GerenciaCena"), "click_button", click, "faseAtualPlayerPrefs", level);
     }
 

@@ -31,13 +31,21 @@ public abstract class SceneTest : IDisposable
         return go;
     }
 
+    /// <summary>Sets serialized fields: ("name", value) pairs.</summary>
+    protected static void Set(object target, params object[] fields)
+    {
+        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(target, (string)fields[i], fields[i + 1]);
+    }
+
     /// <summary>Adds a component and sets its serialized fields: ("name", value) pairs.</summary>
     protected static T Add<T>(GameObject go, params object[] fields) where T : Component, new()
     {
         T component = go.AddComponent<T>();
-        for (int i = 0; i < fields.Length; i += 2) EngineHost.Set(component, (string)fields[i], fields[i + 1]);
+        Set(component, fields);
         return component;
     }
+
+    protected static AudioSource Sound(string name) => Obj(name).AddComponent<AudioSource>();
 
     /// <summary>An object with a body and a collider.</summary>
     protected static GameObject Body(string name, string tag = "Untagged", float x = 0, float y = 0)
@@ -83,7 +91,7 @@ public abstract class SceneTest : IDisposable
         play.GameOverPanel.SetActive(false);
         play.WinnerPanel = Obj("WinnerPanel");
         play.WinnerPanel.SetActive(false);
-        play.Cena = Add<GerenciaCena>(Obj("GerenciaCena"), "click_button", Obj("Click").AddComponent<AudioSource>(),
+        play.Cena = Add<GerenciaCena>(Obj("GerenciaCena"), "click_button", Sound("Click"),
             "gameOverPanel", play.GameOverPanel, "winnerPanel", play.WinnerPanel, "faseAtualPlayerPrefs", 1);
         GameObject achievement = Obj("Achievement");
         achievement.AddComponent<SteamManager>();

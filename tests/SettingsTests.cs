@@ -12,8 +12,6 @@ public class SettingsTests : SceneTest
 {
     static readonly Color On = new Color(1, 1, 0), Off = new Color(0, 0, 1);
 
-    static AudioSource Sound(string name) => Obj(name).AddComponent<AudioSource>();
-
     static bool Achieved(string name) => SteamUserStats.GetAchievement(name, out bool achieved) && achieved;
 
     static Text MenuText()

@@ -14,8 +14,6 @@ public class ShopTests : SceneTest
     Image[] slots;
     GameObject[] tabs;
 
-    static AudioSource Sound(string name) => Obj(name).AddComponent<AudioSource>();
-
     /// <summary>Achievement, the tabs with the crystal count, and a shop with these prices.</summary>
     T Shop<T>(int myCristals, params int[] preco) where T : Component, new()
     {
