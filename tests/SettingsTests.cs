@@ -196,11 +196,14 @@ public class SettingsTests : SceneTest
         Frames(1);
         Assert.True(play.Game == null && play.Achievement != null && music != null);
 
-        Achievement second = Obj("Achievement").AddComponent<Achievement>();
+        Play level25 = BuildPlay(); // the next level, with its own Achievement and SteamManager
+        Set(level25.Cena, "faseAtualPlayerPrefs", 25);
         MusicController secondMusic = Sound("Music").gameObject.AddComponent<MusicController>();
         Frames(1);
-        Assert.True(second == null && secondMusic == null);
+        Assert.True(level25.Achievement == null && secondMusic == null);
         Assert.Same(play.Achievement, Achievement.instance);
+        level25.Cena.ShowWinnerPanel(); // Steam stays on after the copy's SteamManager leaves
+        Assert.True(Achieved("AchiLevel25"));
     }
 
     [Fact]

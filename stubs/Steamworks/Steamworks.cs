@@ -44,18 +44,27 @@ namespace Steamworks
     }
 }
 
-/// <summary>Stand-in for the Steam client answering: Initialized is set in Awake.</summary>
+/// <summary>
+/// Stand-in for the Steam client answering: the first SteamManager sets Initialized in Awake, and
+/// only its OnDestroy clears it; a later copy leaving does not shut Steam down.
+/// </summary>
 public class SteamManager : MonoBehaviour
 {
+    static SteamManager live;
+
     public static bool Initialized { get; private set; }
 
     private void Awake()
     {
+        if (live != null) return;
+        live = this;
         Initialized = true;
     }
 
     private void OnDestroy()
     {
+        if (live != this) return;
+        live = null;
         Initialized = false;
     }
 }
