@@ -131,23 +131,19 @@ public class PanelTests : SceneTest
         Assert.Equal("TelaInicial", Scene());
     }
 
-    class QuitButton : MonoBehaviour
-    {
-        void Update() => GerenciaCena.instance.Sair();
-    }
-
     [Fact]
     public void SairEndsTheRunAndUrlOpenOpensTheAddress()
     {
         GerenciaCena cena = Cena();
-        Obj("Quit").AddComponent<QuitButton>();
         TextWriter stdout = Console.Out;
         var log = new StringWriter();
         Console.SetOut(log);
         cena.UrlOpen("https://store.example");
         Console.SetOut(stdout);
         Assert.Contains("OpenURL https://store.example", log.ToString());
+        Frames(1);
+        cena.Sair();
         EngineHost.Run(10);
-        Assert.Equal(0.02f, Time.time); // stopped after the first frame, whose Update clicked Sair
+        Assert.Equal(0.02f, Time.time); // no frame after the click
     }
 }
