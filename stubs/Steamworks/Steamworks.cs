@@ -45,26 +45,22 @@ namespace Steamworks
 }
 
 /// <summary>
-/// Stand-in for the Steam client answering: the first SteamManager sets Initialized in Awake, and
-/// only its OnDestroy clears it; a later copy leaving does not shut Steam down.
+/// Stand-in for the Steam client answering: Steam is initialized from the first SteamManager's
+/// Awake until its OnDestroy; a later copy leaving does not shut Steam down.
 /// </summary>
 public class SteamManager : MonoBehaviour
 {
     static SteamManager live;
 
-    public static bool Initialized { get; private set; }
+    public static bool Initialized => live != null;
 
     private void Awake()
     {
-        if (live != null) return;
-        live = this;
-        Initialized = true;
+        if (live == null) live = this;
     }
 
     private void OnDestroy()
     {
-        if (live != this) return;
-        live = null;
-        Initialized = false;
+        if (live == this) live = null;
     }
 }
