@@ -70,12 +70,12 @@ public class DevPower : MonoBehaviour
             
         }
 
-        // This runs every frame whether or not a key is pressed, so
-        // ControllerPlayer.controllerIsAttack is set to match isInfinityAttack each frame,
-        // including false, and a ControllerPlayer object must exist in the scene.
+        // While isInfinityAttack is on, ControllerPlayer.controllerIsAttack is set every frame, so a
+        // ControllerPlayer object must exist in the scene; it is cleared only on the frame Alpha6
+        // turns the flag off, so a held touch attack is kept.
         if (isInfinityAttack){
             GameObject.Find("ControllerPlayer").GetComponent<ControllerPlayer>().controllerIsAttack = true;
-        } else {
+        } else if (Input.GetKeyDown(KeyCode.Alpha6)) {
             GameObject.Find("ControllerPlayer").GetComponent<ControllerPlayer>().controllerIsAttack = false;
         }
         if (Input.GetKeyDown(KeyCode.P)){

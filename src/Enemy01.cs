@@ -21,6 +21,7 @@ public class Enemy01 : MonoBehaviour
     /// death.
     /// </summary>
     bool isSpawnOnCollisionPlayer;
+    bool isMorto; // set by the first death, so later hits before the destroy do nothing
 
     [Header("Shooter")]
     public bool isShooter;
@@ -65,7 +66,7 @@ public class Enemy01 : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision) {
 
-        if (collision.gameObject.CompareTag("Player")) 
+        if (!isMorto && collision.gameObject.CompareTag("Player")) 
         {
             // Touching the player deals enemyDamage and kills this enemy without awarding score,
             // because score is added only in TakeDamage.
@@ -91,7 +92,7 @@ public class Enemy01 : MonoBehaviour
         // The check is <= 0, so damage beyond the remaining health still kills. Both branches
         // award score first and differ only in whether the enemy splits.
         health -= damage;
-        if (health <= 0) {
+        if (health <= 0 && !isMorto) {
 
             if (!isDuplicate)
             {
@@ -108,7 +109,7 @@ public class Enemy01 : MonoBehaviour
     }
 
      private void Morrer() {
-        
+        isMorto = true;
         Instantiate(explosion, pivotExplosion.position, pivotExplosion.rotation);
         ScreenShake2D.instance.UpdateValorShakeCamera2D(0.1f,0.1f,0.3f,3.5f,1.0f,20,0.6f);
         // A crystal drops only when the kill comes from damage.
@@ -125,7 +126,7 @@ public class Enemy01 : MonoBehaviour
     }
 
     private void MorrerDuplicate() {
-        
+        isMorto = true;
         Instantiate(feedbackDeath, pivotFeedbackDeath.position, pivotFeedbackDeath.rotation);
         Instantiate(duplicate, pivotDuplicate01.position, pivotDuplicate01.rotation);
         if (isPivot02) {Instantiate(duplicate, pivotDuplicate02.position, pivotDuplicate02.rotation);}

@@ -26,6 +26,7 @@ public class EnemyPat : MonoBehaviour
     public float timeIntro;
     int direction;
     bool isSpawnOnCollisionPlayer;
+    bool isMorto; // set by the first death, so later hits before the destroy do nothing
 
     [Header("Shooter")]
     public bool isShooter;
@@ -91,7 +92,7 @@ public class EnemyPat : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision) {
 
-        if (collision.gameObject.CompareTag("Player")) 
+        if (!isMorto && collision.gameObject.CompareTag("Player")) 
         {
             // Touching the player damages it and kills the boss without awarding score.
             collision.gameObject.GetComponent<Player>().TakeDamage(enemyDamage);
@@ -122,7 +123,7 @@ public class EnemyPat : MonoBehaviour
         // Damage beyond the remaining health also kills, and score is awarded before either death
         // path runs.
         health -= damage;
-        if (health <= 0) {
+        if (health <= 0 && !isMorto) {
 
             if (!isDuplicate)
             {
@@ -139,7 +140,7 @@ public class EnemyPat : MonoBehaviour
     }
 
      private void Morrer() {
-        
+        isMorto = true;
         // Unlike Enemy01, this path does not request the FirstKill achievement.
         Instantiate(explosion, pivotExplosion.position, pivotExplosion.rotation);
         ScreenShake2D.instance.UpdateValorShakeCamera2D(0.1f,0.1f,0.3f,3.5f,1.0f,20,0.6f);
@@ -154,7 +155,7 @@ public class EnemyPat : MonoBehaviour
     }
 
     private void MorrerDuplicate() {
-        
+        isMorto = true;
         Instantiate(feedbackDeath, pivotFeedbackDeath.position, pivotFeedbackDeath.rotation);
         Instantiate(duplicate, pivotDuplicate01.position, pivotDuplicate01.rotation);
         // Unlike Enemy01, both copies are always spawned, so pivotDuplicate02 must be assigned.

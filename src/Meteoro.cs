@@ -45,6 +45,7 @@ public class Meteoro : MonoBehaviour
     private Transform cristal;
 
     private bool isSpawnOnCollisionPlayer;
+    private bool isMorto; // set by the first death, so later hits before the destroy do nothing
 
     void Start()
     {
@@ -86,7 +87,7 @@ public class Meteoro : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.gameObject.CompareTag("Player"))
+        if (!isMorto && collision.gameObject.CompareTag("Player"))
         {
             collision.gameObject.GetComponent<Player>().TakeDamage(damage);
             isSpawnOnCollisionPlayer = true;
@@ -110,7 +111,7 @@ public class Meteoro : MonoBehaviour
     public void TakeDamage(int damage)
     {
         health -= damage;
-        if (health <= 0)
+        if (health <= 0 && !isMorto)
         {
             GameController.instance.UpdateScoreText(score);
             Morrer();
@@ -119,7 +120,7 @@ public class Meteoro : MonoBehaviour
     
     private void Morrer()
     {
-
+        isMorto = true;
         pivotExplosion.eulerAngles = new Vector3(0, 0, 0);
         Instantiate(explosion, pivotExplosion.position, pivotExplosion.rotation);
         ScreenShake2D.instance.UpdateValorShakeCamera2D(0.1f, .1f, 0.3f, 3.5f, 1f, 20, 0.6f);

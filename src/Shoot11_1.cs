@@ -42,6 +42,7 @@ public class Shoot11_1 : MonoBehaviour
     //Morte do tiro
     private void Morrer()
     {
+        imuneTime = 30;
         var feedback = Instantiate(feedbackShoot, pivotFeedbackShoot.position, transform.rotation);
         feedback.right = (Vector2.right) * side;
         Destroy(gameObject);
@@ -52,8 +53,6 @@ public class Shoot11_1 : MonoBehaviour
     {
         if(imuneTime <= 0f)
         {
-            imuneTime = 30;
-
             //Se colidir com algum inimigo meteoro é isso que acontece
             if (collision.gameObject.CompareTag("Enemy"))
             {

@@ -74,9 +74,11 @@ public class AttackTests : ShipScene
         Frames(1);
         Assert.True(enemy != null);
         Shot(0, 2);
+        Shot(0, 2); // a second hit in the same step, before the destroy
         Frames(1);
         Assert.True(enemy == null);
         Assert.Equal("10", play.Game.scoreText.text);
+        Assert.Equal(1, Count("Untagged", "Boom(Clone)"));
     }
 
     [Fact]

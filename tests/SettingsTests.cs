@@ -274,6 +274,9 @@ public class SettingsTests : SceneTest
 
         Assert.Equal((0f, false, 0f, true), Tap(KeyCode.Alpha1));
         Assert.Equal((-10f, true, 1f, false), Tap(KeyCode.Alpha4));
+        controller.SetIsAttack(1); // the touch attack held while the toggle is off
+        Frames(1);
+        Assert.True(controller.controllerIsAttack);
     }
 
     [Theory]
