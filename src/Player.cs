@@ -160,7 +160,7 @@ public class Player : MonoBehaviour
         ScreenShake2D.instance.UpdateValorShakeCamera2D(0.2f, 0.2f, 0.3f, 3.5f, 1f, 20f, 0.8f);
         feedBackDamage.GetComponent<FeedbackDamage>().isSpawnFeedbackDamage = true;
 
-        if (health <= 0)
+        if (health <= 0 && !GameController.instance.isGameOver)
         {
             GameController.instance.isGameOver = true;
 

@@ -80,7 +80,8 @@ public class ShipTests : ShipScene
         Assert.NotNull(GameObject.Find("FeedbackD"));
         Assert.False(play.GameOverPanel.activeSelf);
 
-        Enemy<Enemy01>("Enemy01", 0, -4).GetComponent<Enemy01>().enemyDamage = 3;
+        for (int i = 0; i < 2; i++) // two hits in the same step
+            Enemy<Enemy01>("Enemy01", 0, -4).GetComponent<Enemy01>().enemyDamage = 3;
         Frames(1);
         Assert.True(ship == null);
         Assert.True(play.GameOverPanel.activeSelf && play.Game.isGameOver);
