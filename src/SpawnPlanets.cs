@@ -112,10 +112,10 @@ public class SpawnPlanets : MonoBehaviour
 
     void Update()
     {
-        SpawnMeteor();
+        SpawnPlanet();
     }
 
-    void SpawnMeteor()
+    void SpawnPlanet()
     {
         curTimeSpawn -= speedSpawn * Time.deltaTime;
 
