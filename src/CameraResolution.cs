@@ -9,7 +9,7 @@ public class CameraResolution : MonoBehaviour
             return;
 
         float targetaspect = 16.0f / 9.0f;
-        float windowaspect = (float)Screen.width / (float)Screen.height;
+        float windowaspect = (float)Screen.width / Screen.height;
         float scaleheight = windowaspect / targetaspect;
         Camera camera = GetComponent<Camera>();
         if (scaleheight < 1.0f)
