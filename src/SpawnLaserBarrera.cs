@@ -21,11 +21,7 @@ public class SpawnLaserBarrera : MonoBehaviour
     private float laserR_Y;
     void Start()
     {
-        Vector2 getPos = transform.position;
-        getPos.x = 0;
-        getPos.y = 7.32f;
-
-        transform.position = getPos;
+        transform.position = new Vector2(0, 7.32f);
 
         pivotLaserL.position = new Vector2(laserL_X, laserL_Y);
         Instantiate(laserL, pivotLaserL.position, pivotLaserL.rotation);
