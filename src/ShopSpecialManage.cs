@@ -39,37 +39,37 @@ public class ShopSpecialManage : MonoBehaviour
 				this.button_txt[i].fontSize = 120;
 			}
 		}
-		for (int j = 0; j < this.preco_txt.Length; j++)
+		for (int i = 0; i < this.preco_txt.Length; i++)
 		{
-			this.preco_txt[j].text = this.preco[j].ToString();
+			this.preco_txt[i].text = this.preco[i].ToString();
 		}
-		for (int k = 0; k < this.button_txt.Length; k++)
+		for (int i = 0; i < this.button_txt.Length; i++)
 		{
-			if (PlayerPrefs.GetInt((k + 100).ToString()) == 0)
+			if (PlayerPrefs.GetInt((i + 100).ToString()) == 0)
 			{
-				if (this.preco[k] <= ButtonSelectedManage.instance.valorCristalsOriginal)
+				if (this.preco[i] <= ButtonSelectedManage.instance.valorCristalsOriginal)
 				{
-					this.button_txt[k].color = this.colorTxt2;
+					this.button_txt[i].color = this.colorTxt2;
 				}
-				else if (this.preco[k] > ButtonSelectedManage.instance.valorCristalsOriginal)
+				else if (this.preco[i] > ButtonSelectedManage.instance.valorCristalsOriginal)
 				{
-					this.button_txt[k].color = this.colorTxt1;
+					this.button_txt[i].color = this.colorTxt1;
 				}
 			}
-			else if (PlayerPrefs.GetInt((k + 100).ToString()) == 1)
+			else if (PlayerPrefs.GetInt((i + 100).ToString()) == 1)
 			{
-				this.button_txt[k].color = this.colorTxt3;
+				this.button_txt[i].color = this.colorTxt3;
 			}
 		}
-		for (int l = 0; l < this.slotItem.Length; l++)
+		for (int i = 0; i < this.slotItem.Length; i++)
 		{
-			if (PlayerPrefs.GetInt("playerSelected") == l + 100)
+			if (PlayerPrefs.GetInt("playerSelected") == i + 100)
 			{
-				this.slotItem[l].color = this.colorTxt2;
+				this.slotItem[i].color = this.colorTxt2;
 			}
 			else
 			{
-				this.slotItem[l].color = this.colorTxt3;
+				this.slotItem[i].color = this.colorTxt3;
 			}
 		}
 	}
