@@ -28,9 +28,11 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            var pair = (System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2));
+            var pair = LayerPair(layer1, layer2);
             if (ignore) ignored.Add(pair); else ignored.Remove(pair);
         }
+
+        static (int, int) LayerPair(int layer1, int layer2) => (System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2));
 
         /// <summary>Moves the bodies, then sends OnTriggerEnter2D for each pair of circles that begins to overlap.</summary>
         internal static void Simulate(float dt, HashSet<(Collider2D, Collider2D)> touching)
@@ -52,7 +54,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < circles.Count; j++)
                 {
                     CircleCollider2D a = circles[i], b = circles[j];
-                    if (a.gameObject == b.gameObject || ignored.Contains((System.Math.Min(a.gameObject.layer, b.gameObject.layer), System.Math.Max(a.gameObject.layer, b.gameObject.layer)))) continue;
+                    if (a.gameObject == b.gameObject || ignored.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))) continue;
                     if (Vector2.Distance(a.transform.position, b.transform.position) < a.radius + b.radius) now.Add((a, b));
                 }
             foreach (var (a, b) in now.Where(pair => !touching.Contains(pair)).ToList())
